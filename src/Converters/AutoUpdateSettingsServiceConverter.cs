@@ -49,13 +49,13 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
             switch (type)
             {
                 case EngineTypeModel.BitDefender:
-                    return licenseStatus ? EngineStatusType.BitDefenderLicenseStatus : EngineStatusType.BitDefenderGeneralStatus;
+                    return licenseStatus ? EngineStatusType.BitDefenderLicenceStatus : EngineStatusType.BitDefenderGeneralStatus;
                 case EngineTypeModel.Kaspersky:
-                    return licenseStatus ? EngineStatusType.KasperskyLicenseStatus : EngineStatusType.KasperskyGeneralStatus;
+                    return licenseStatus ? EngineStatusType.KasperskyLicenceStatus : EngineStatusType.KasperskyGeneralStatus;
                 case EngineTypeModel.Vipre:
-                    return licenseStatus ? EngineStatusType.VipreLicenseStatus : EngineStatusType.VipreGeneralStatus;
+                    return licenseStatus ? EngineStatusType.VipreLicenceStatus : EngineStatusType.VipreGeneralStatus;
                 case EngineTypeModel.BrightCloud:
-                    return licenseStatus ? EngineStatusType.BrightCloudLicenseStatus : EngineStatusType.BrightCloudGeneralStatus;
+                    return licenseStatus ? EngineStatusType.BrightCloudLicenceStatus : EngineStatusType.BrightCloudStatus;
                 case EngineTypeModel.AntiPhishing:
                     return licenseStatus ? EngineStatusType.AntiPhishingLicenseStatus : EngineStatusType.AntiPhishingGeneralStatus;
                 case EngineTypeModel.ThreatTrack:

@@ -14,7 +14,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// </summary>
         /// <param name="type">The engine status type.</param>
         /// <returns>An engine status.</returns>
-        public static EngineModel.EngineStatusType ToEngineStatusType(WebServiceModel.EngineStatusType type)
+        public static EngineModel.EngineStatusType ToEngineStatusType(this WebServiceModel.EngineStatusType type)
         {
             // Each case maps a member to the member of the same name in the engine model, so a
             // value added to the web service enum needs its own case here or it will throw.
@@ -62,7 +62,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// </summary>
         /// <param name="status">An engine status.</param>
         /// <returns>The web engine status.</returns>
-        public static WebServiceModel.EngineStatus ToEngineStatus(EngineModel.EngineStatus status)
+        public static WebServiceModel.EngineStatus ToEngineStatus(this EngineModel.EngineStatus status)
         {
             // The direction here is the reverse of the other two methods: the engine model status
             // goes out to the web service model.
@@ -89,7 +89,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// </summary>
         /// <param name="type">The web service engine type</param>
         /// <returns>The engine model engine type.</returns>
-        public static EngineModel.EngineType ToEngineType(WebServiceModel.EngineType type)
+        public static EngineModel.EngineType ToEngineType(this WebServiceModel.EngineType type)
         {
             // Of the eight engine types, only BitDefender, Kaspersky, Vipre, BrightCloud and
             // AntiPhishing also appear in the status type mapping above; ThreatTrack,
