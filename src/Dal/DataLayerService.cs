@@ -2,8 +2,6 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using LANDETRO.WebMonitor.Common.Data;
-using LANDETRO.WebMonitor.Common.OnlineSearchMonitor;
 
 namespace LANDETRO.WebMonitor.UI.Services.Dal {
 
