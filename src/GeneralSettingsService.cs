@@ -49,7 +49,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                 acd.Users = users.Select(
                     u => new UserEntity
                         {
-                            EntityType = u.IsUser ? UserEntityType.User : UserEntityType.UserGroup,
+                            EntityType = u.IsUser ? UserEntityType.User : UserEntityType.Group,
                             Value = u.Name
                         }).ToList();
 

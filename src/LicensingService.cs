@@ -4,6 +4,7 @@ using LANDETRO.WebMonitor.UI.Services.GeneralSettings;
 using LANDETRO.WebMonitor.UI.Services.Licensing;
 using LANDETRO.WebMonitor.UI.Services.Models;
 using System.ServiceModel;
+using LicensingStatus = LANDETRO.WebMonitor.UI.Services.Licensing.LicensingStatus;
 
 namespace LANDETRO.WebMonitor.UI.Services
 {

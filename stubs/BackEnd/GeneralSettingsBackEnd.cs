@@ -7,11 +7,8 @@ namespace BackEnd
 {
     public class GeneralSettingsBackEnd : IGeneralSettingsService
     {
-        /// <summary>The installation: version type, build number, product version and licence key, from data/application.csv.</summary>
-        private static readonly string[] Application = Data.Rows("application.csv").Single();
-
-        /// <summary>The installed build; the product-status stand-in compares it with the newest build.</summary>
-        internal static string BuildNumber { get { return Application[1]; } }
+        /// <summary>The installation: version type, build number, product version, licence key and install date, from data/application.csv.</summary>
+        internal static readonly string[] Application = Data.Rows("application.csv").Single();
 
         private readonly object sync = new object();
         private List<UserEntity> accessControl = new List<UserEntity>();
