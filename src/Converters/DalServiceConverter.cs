@@ -18,7 +18,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// apart from this value alone. Search engines, search terms and the event log are not
         /// entities here and throw; they go through ToSearchEntityType instead.
         /// </summary>
-        public static EntityType ToEntityType(FilterType filterType)
+        public static EntityType ToEntityType(this FilterType filterType)
         {
             switch (filterType)
             {
@@ -52,7 +52,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// This is the search counterpart of ToEntityType. Users is the only filter accepted by
         /// both methods. The event log becomes SearchTermLog here.
         /// </summary>
-        public static SearchEntityType ToSearchEntityType(FilterType filterType)
+        public static SearchEntityType ToSearchEntityType(this FilterType filterType)
         {
             switch (filterType)
             {
@@ -78,7 +78,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// different namespaces. The Models and Dal prefixes pick which one is meant, so they must
         /// stay on both sides.
         /// </summary>
-        public static Dal.StatisticInfo ToStatisticInfo(Models.StatisticInfo statisticInfo)
+        public static Dal.StatisticInfo ToStatisticInfo(this Models.StatisticInfo statisticInfo)
         {
             switch (statisticInfo)
             {
@@ -107,7 +107,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// the other two ask for blocked by action or by policy type. There is no mapping to
         /// Bandwidth or Activity from this method.
         /// </summary>
-        public static Dal.StatisticInfo ToStatisticInfo(BlockedInfoType blockedInfoType)
+        public static Dal.StatisticInfo ToStatisticInfo(this BlockedInfoType blockedInfoType)
         {
             switch (blockedInfoType)
             {
@@ -125,7 +125,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
             }
         }
 
-        public static TimeScaleType ToTimeScaleType(TimeScale timeScale)
+        public static TimeScaleType ToTimeScaleType(this TimeScale timeScale)
         {
             switch (timeScale)
             {
@@ -153,7 +153,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// not listed here throw, including the security page's time, user and IP columns, which
         /// only ToEventLogSortColumn accepts.
         /// </summary>
-        public static SortColumns ToSortColumn(SortColumn sortColumn)
+        public static SortColumns ToSortColumn(this SortColumn sortColumn)
         {
             switch (sortColumn)
             {
@@ -290,7 +290,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// throws for every other column, even ones ToSortColumn accepts, such as
         /// FilteredActivityPageTime.
         /// </summary>
-        public static SortColumns ToPoliciesSortColumn(SortColumn sortColumn)
+        public static SortColumns ToPoliciesSortColumn(this SortColumn sortColumn)
         {
             switch (sortColumn)
             {
@@ -327,7 +327,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// the activity page's time column becomes Datastamp here. Every other column throws,
         /// including ActivityPageIp.
         /// </summary>
-        public static SearchSortColumn ToSearchSortColumn(SortColumn sortColumn)
+        public static SearchSortColumn ToSearchSortColumn(this SortColumn sortColumn)
         {
             switch (sortColumn)
             {
@@ -360,7 +360,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// by Name rather than HitsCount, and FilteredActivityPageDownload sorts by Downloaded
         /// rather than PolicyTypeDownload.
         /// </summary>
-        public static SortColumns ToEventLogSortColumn(SortColumn sortColumn)
+        public static SortColumns ToEventLogSortColumn(this SortColumn sortColumn)
         {
             switch (sortColumn)
             {
@@ -441,7 +441,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// The console's Default becomes the data layer's SortDefault, so the data layer, not this
         /// method, picks the order in that case.
         /// </summary>
-        public static Dal.SortOrder ToSortOrder(Models.SortOrder sortOrder)
+        public static Dal.SortOrder ToSortOrder(this Models.SortOrder sortOrder)
         {
             switch (sortOrder)
             {
@@ -463,7 +463,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// All bandwidth means the combined Bandwidth metric, not the sum of separate download and
         /// upload requests.
         /// </summary>
-        public static Metric ToMetric(BandwidthType bandwidthType)
+        public static Metric ToMetric(this BandwidthType bandwidthType)
         {
             switch (bandwidthType)
             {
@@ -486,7 +486,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// the All and AllBlocked aggregates. Its inverse below maps the same eight pairs, so
         /// converting a value there and back returns it unchanged.
         /// </summary>
-        public static Models.ActionType ToActionType(Dal.ActionType actionType)
+        public static Models.ActionType ToActionType(this Dal.ActionType actionType)
         {
             switch (actionType)
             {
@@ -519,7 +519,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
             }
         }
 
-        public static Dal.ActionType ToActionType(Models.ActionType actionType)
+        public static Dal.ActionType ToActionType(this Models.ActionType actionType)
         {
             switch (actionType)
             {
@@ -555,7 +555,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// <summary>
         /// Policy types go both ways between Filter, Security and Download. Any other value throws.
         /// </summary>
-        public static Models.PolicyType ToPolicyType(Dal.PolicyType policyType)
+        public static Models.PolicyType ToPolicyType(this Dal.PolicyType policyType)
         {
             switch (policyType)
             {
@@ -573,7 +573,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
             }
         }
 
-        public static Dal.PolicyType ToPolicyType(Models.PolicyType policyType)
+        public static Dal.PolicyType ToPolicyType(this Models.PolicyType policyType)
         {
             switch (policyType)
             {
@@ -596,7 +596,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// Security and 3 gives Download. Zero, negative and larger ids throw rather than falling
         /// back to a default type.
         /// </summary>
-        public static Dal.PolicyType ToPolicyType(int policyTypeId)
+        public static Dal.PolicyType ToPolicyType(this int policyTypeId)
         {
             switch (policyTypeId)
             {
@@ -618,7 +618,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// Basic policy types map one to one by name, nine in all. A value added to either enum
         /// must be added to both this method and its inverse, or it will throw.
         /// </summary>
-        public static Models.BasicPolicyType ToBasicPolicyType(Dal.BasicPolicyType basicType)
+        public static Models.BasicPolicyType ToBasicPolicyType(this Dal.BasicPolicyType basicType)
         {
             switch (basicType)
             {
@@ -654,7 +654,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
             }
         }
 
-        public static Dal.BasicPolicyType ToBasicPolicyType(Models.BasicPolicyType basicType)
+        public static Dal.BasicPolicyType ToBasicPolicyType(this Models.BasicPolicyType basicType)
         {
             switch (basicType)
             {
@@ -690,7 +690,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
             }
         }
 
-        public static Dal.ActionType ToActionType(int policyActionId)
+        public static Dal.ActionType ToActionType(this int policyActionId)
         {
             switch (policyActionId)
             {
@@ -720,7 +720,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Converters
         /// All and AllBlocked have no id here and throw, so a round trip works only for Blocked,
         /// Limited, Warned and WarnedAndContinue.
         /// </summary>
-        public static int ToPolicyActionId(Dal.ActionType actionType)
+        public static int ToPolicyActionId(this Dal.ActionType actionType)
         {
             switch (actionType)
             {

@@ -11,6 +11,9 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
     using LANDETRO.WebMonitor.UI.Services.Models;
 
     using EnumerableExtensions = LANDETRO.WebMonitor.UI.Common.Extensions.EnumerableExtensions;
+    using ActionType = LANDETRO.WebMonitor.UI.Services.Dal.ActionType;
+    using PolicyType = LANDETRO.WebMonitor.UI.Services.Dal.PolicyType;
+    using StatisticInfo = LANDETRO.WebMonitor.UI.Services.Dal.StatisticInfo;
     using LANDETRO.WebMonitor.UI.Common.Extensions;
 
     public class DashboardActivityPageDataProvider : DataProviderBase
@@ -193,7 +196,7 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                     topAvActivityHitsCount = topAvActivity.HitsCount;
                     topAvActivityUserCount = topAvActivity.UserCount;
                 }
-                topAvActivityHitsCountAverage = this.CalculateAverage(topAvActivityHitsCount, filter);
+                topAvActivityHitsCountAverage = (long)this.CalculateAverage(topAvActivityHitsCount, filter);
 
                 var topBlockedSite = dal.GetTopEntity(EntityType.Site, dataFilter);
                 var topBlockedSiteHitsCountAverage = this.CalculateAverage(topBlockedSite.HitsCount, filter);
@@ -507,11 +510,10 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                     RequestCountAverage = requestCountAverage
                 };
 
-                // Simplified, this test is "time scale is not Day, or the range is at most one
-                // day". A Day-scale chart is therefore only built for a range of one day or less.
-                // Example: Day scale over 7 days gives empty charts, while Hour scale over 7 days
-                // gets charts.
-                if ((filter.DateRange.TimeSpan.TotalDays <= 1.0 || filter.TimeScale != TimeScale.Day) && (filter.DateRange.TimeSpan.TotalDays <= 365.0 || TimeScale.Day != filter.TimeScale))
+                // Charts are skipped for an Hour scale over more than one day and for a Day scale
+                // over more than a year, as on the sibling pages. Example: Day scale over 7 days
+                // gets charts, while Hour scale over 7 days gives empty charts.
+                if ((filter.DateRange.TimeSpan.TotalDays <= 1.0 || filter.TimeScale != TimeScale.Hour) && (filter.DateRange.TimeSpan.TotalDays <= 365.0 || TimeScale.Day != filter.TimeScale))
                 {
                     var allChartData = dal.GetChartData(Metric.Hits, new DataFilter().FromFilter(filter).With(ActionType.All), filter.TimeScale.ToTimeScaleType());
                     // In allowed-only mode the second series plots allowed hits from dataFilter.
@@ -592,9 +594,9 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                     LastRequest = lastActivity
                 };
 
-                // Same test as the entity variant: with a Day time scale, charts are built only
-                // when the range is at most one day. Any other time scale always gets charts.
-                if ((filter.DateRange.TimeSpan.TotalDays <= 1.0 || filter.TimeScale != TimeScale.Day) && (filter.DateRange.TimeSpan.TotalDays <= 365.0 || TimeScale.Day != filter.TimeScale))
+                // Same test as the entity variant: no Hour-scale charts over more than one day and
+                // no Day-scale charts over more than a year.
+                if ((filter.DateRange.TimeSpan.TotalDays <= 1.0 || filter.TimeScale != TimeScale.Hour) && (filter.DateRange.TimeSpan.TotalDays <= 365.0 || TimeScale.Day != filter.TimeScale))
                 {
                     var allChartData = dal.GetChartData(Metric.Hits, new DataFilter().FromFilter(filter).With(ActionType.All), filter.TimeScale.ToTimeScaleType());
                     var allFilteredChartData = dal.GetChartData((allowedOnly ? Metric.Hits : Metric.BlockedHits), allowedOnly ? dataFilter : new DataFilter().FromFilter(filter, ActionType.AllBlocked), filter.TimeScale.ToTimeScaleType());

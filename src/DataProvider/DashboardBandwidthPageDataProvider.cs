@@ -9,6 +9,10 @@ using LANDETRO.WebMonitor.UI.Services.Converters;
 using LANDETRO.WebMonitor.UI.Services.Dal;
 using LANDETRO.WebMonitor.UI.Services.Extensions;
 using LANDETRO.WebMonitor.UI.Services.Models;
+using ActionType = LANDETRO.WebMonitor.UI.Services.Dal.ActionType;
+using StatisticInfo = LANDETRO.WebMonitor.UI.Services.Dal.StatisticInfo;
+using ChartData = LANDETRO.WebMonitor.UI.Services.Dal.ChartData;
+using DateRange = LANDETRO.WebMonitor.UI.Services.Models.DateRange;
 
 namespace LANDETRO.WebMonitor.UI.Services.DataProvider
 {

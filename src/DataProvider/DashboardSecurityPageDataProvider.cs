@@ -8,6 +8,10 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
     using Dal;
     using Extensions;
     using Models;
+    using ActionType = Dal.ActionType;
+    using PolicyType = Dal.PolicyType;
+    using BasicPolicyType = Dal.BasicPolicyType;
+    using StatisticInfo = Dal.StatisticInfo;
 
     /// <summary>
     /// Provides methods for the retrieval of data that display on the Security page in Reports.

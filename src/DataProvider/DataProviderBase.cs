@@ -156,7 +156,7 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
             {
                 // here we get all blocked requests
                 DataFilter dataFilter = new DataFilter().FromFilter(filter, ActionType.AllBlocked, null);
-                if (pageType == PageType.Default || pageType == PageType.Activity)
+                if (pageType == PageType.Bandwidth || pageType == PageType.Activity)
                 {
                     // all requests, disregarding its action
                     dataFilter = new DataFilter().FromFilter(filter, ActionType.All, null);

@@ -6,6 +6,8 @@ namespace LANDETRO.WebMonitor.UI.Services.Extensions
     using Converters;
     using Dal;
     using Models;
+    using ActionType = Dal.ActionType;
+    using PolicyType = Dal.PolicyType;
 
     /// <summary>
     /// A collection of extensions methods for the <see cref="DataFilter" />.
