@@ -10,6 +10,11 @@ using LANDETRO.WebMonitor.UI.Services.Models;
 using LANDETRO.WebMonitor.UI.Services.Quarantine;
 using ChartData = LANDETRO.WebMonitor.UI.Services.Models.ChartData;
 using DateRange = LANDETRO.WebMonitor.UI.Services.Models.DateRange;
+using ActionType = LANDETRO.WebMonitor.UI.Services.Dal.ActionType;
+using BasicPolicyType = LANDETRO.WebMonitor.UI.Services.Dal.BasicPolicyType;
+using SortColumns = LANDETRO.WebMonitor.UI.Services.Dal.SortColumns;
+using SortOrder = LANDETRO.WebMonitor.UI.Services.Dal.SortOrder;
+using SortInfo = LANDETRO.WebMonitor.UI.Services.Dal.SortInfo;
 
 namespace LANDETRO.WebMonitor.UI.Services.DataProvider
 {
