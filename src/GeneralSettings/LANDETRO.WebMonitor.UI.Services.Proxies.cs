@@ -562,6 +562,10 @@ namespace LANDETRO.WebMonitor.UI.Services.Models
         WarnAndAllow = 5,
         
         AccessRequest = 6,
+        
+        Drop = 7,
+        
+        None = 8,
     }
     
     public enum PolicyType : int

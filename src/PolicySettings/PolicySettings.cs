@@ -60,6 +60,9 @@ namespace LANDETRO.WebMonitor.UI.Services.PolicySettings {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         AccessRequest = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Drop = 7,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -1,0 +1,7 @@
+namespace LANDETRO.WebMonitor.UI.Services.WebBrowsing {
+    using System.Runtime.Serialization;
+
+    [DataContract(Name="WebBrowsingTresholdData", Namespace="http://www.landetro.com/WebMonitor/Services/")]
+    public partial class WebBrowsingTresholdData {
+    }
+}
