@@ -289,7 +289,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                     // The pairing uses ElementAt on a deferred, re-sorted sequence, so each
                     // element re-runs the sort; cost grows roughly with the square of the count,
                     // which is only small for short policy lists.
-                    policySettingsServiceClient.ReorderPolicies(policyType,
+                    result = policySettingsServiceClient.ReorderPolicies(policyType,
                                                                 policyIDs.Select((p, i) => new PolicySettingsInformation
                                                                                                 {
                                                                                                     ID = p, 
@@ -299,8 +299,7 @@ namespace LANDETRO.WebMonitor.UI.Services
 
                 policySettingsServiceClient.Close();
 
-                // result is never assigned after initialisation, so this always returns false,
-                // even when the reorder call was made.
+                // result is the service's reply, or false when no reorder call was made.
                 return result;
             }
             catch (Exception ex)
@@ -1910,7 +1909,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                     LimitUnit = webBrowsingPolicy.DownloadingFilter != null
                         ? (int)webBrowsingPolicy.DownloadingFilter.Units == 0 ? 0 : 1
                         : (int)webBrowsingPolicy.BrowsingFilter.Units == 0 ? 0 : 1,
-                    LimitedCategories = webBrowsingPolicy.LimitedCategories.Select(c => new CategorySubType { Name = c.Name }),
+                    LimitedCategories = webBrowsingPolicy.LimitedCategories.Select(c => new CategorySubType { ID = c.ID, Name = c.Name }),
                     LimitedSites = webBrowsingPolicy.LimitedSites,
                     PolicyViolationNotification = new Models.PolicyViolationNotificationData
                     {
