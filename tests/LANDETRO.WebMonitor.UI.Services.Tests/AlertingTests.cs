@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using LANDETRO.WebMonitor.UI.Services.Models;
 using Xunit;
@@ -178,14 +179,12 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
             }
         }
 
-        // Needs the policy settings stand-in (file-type catalogue).
         [Fact]
         public void ContentTypesComeFromTheFileCatalogueAndRoundTripThroughBandwidthAlerts()
         {
             RemoveAll();
             var types = service.ContentTypes.ToList();
-            Assert.NotEmpty(types);
-            Assert.Equal(types.Count, types.Select(t => t.Key).Distinct().Count());
+            Assert.Equal(BackEnd.Data.Rows("filetypes.csv").Select(r => new KeyValuePair<int, string>(int.Parse(r[2]), r[3])), types);
 
             var alert = Bandwidth("media", BandwidthAlertFilter.ContentType);
             alert.ContentTypes = new[] { types.Last().Value, types.First().Value };
