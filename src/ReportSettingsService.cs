@@ -7,6 +7,11 @@ using LANDETRO.WebMonitor.UI.Services.Models;
 using LANDETRO.WebMonitor.UI.Services.Reporter;
 using LANDETRO.WebMonitor.UI.Services.ReportSettings;
 using LANDETRO.WebMonitor.UI.Services.PolicySettings;
+using ActionType = LANDETRO.WebMonitor.UI.Services.ReportSettings.ActionType;
+using PolicyType = LANDETRO.WebMonitor.UI.Services.ReportSettings.PolicyType;
+using ReportData = LANDETRO.WebMonitor.UI.Services.ReportSettings.ReportData;
+using DateRange = LANDETRO.WebMonitor.UI.Services.ReportSettings.DateRange;
+using CategoryType = LANDETRO.WebMonitor.UI.Services.PolicySettings.CategoryType;
 
 namespace LANDETRO.WebMonitor.UI.Services
 {
@@ -631,6 +636,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                                    //Monthly
                                    RunMonthlyEndsDate = today,
                                    RunMonthlyInterval = 1,
+                                   RunMonthlyRepeatTime = today.AddHours(9),
                                    
 
 

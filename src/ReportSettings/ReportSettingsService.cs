@@ -559,6 +559,11 @@ namespace LANDETRO.WebMonitor.UI.Services.ReportSettings
     public enum DaysOfTheWeek : short
     {
         /// <summary>
+        /// No day. Not a contract member, so it goes on the wire as an empty value.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
         /// Represents Sunday
         /// </summary>
         [EnumMemberAttribute()]
@@ -615,6 +620,11 @@ namespace LANDETRO.WebMonitor.UI.Services.ReportSettings
     [DataContractAttribute(Name = "MonthsOfTheYear", Namespace = "http://www.landetro.com/WebMonitor/Services/")]
     public enum MonthsOfTheYear : short
     {
+        /// <summary>
+        /// No month. Not a contract member, so it goes on the wire as an empty value.
+        /// </summary>
+        None = 0,
+
         /// <summary>
         /// Represents January.
         /// </summary>
