@@ -207,6 +207,34 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
         }
 
         [Fact]
+        public void ReportDataIsComputedFromTheRequestLog()
+        {
+            var report = settings.GetReportData(BandwidthId);
+            report.Filter.DateRangeType = ReportDateRangeType.Custom;
+            report.Filter.DateRangeStart = new DateTime(2026, 12, 1);
+            report.Filter.DateRangeEnd = new DateTime(2026, 12, 2);
+            report.Filter.IncludeGroups = new[] { @"CORP\Sales" };
+            report.Filter.ExcludeWebsites = new[] { "bbc.co.uk" };
+            report.Filter.ReportOn = ReportOnData.DownloadAllowed;
+            var id = SaveCopy(report, "sales downloads");
+            try
+            {
+                var data = new ReporterService().GetReportData(id, new Reporter.ReporterBasicFilter());
+                var table = data.Data.Single();
+                Assert.Equal(table.DataTable.TableName, table.DataTableName);
+                Assert.Equal(data.Path, table.RdlcPath);
+                Assert.NotEmpty(data.Path);
+                var rows = table.DataTable.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]);
+                Assert.Equal(new[] { @"CORP\alice 5 247000", @"CORP\bob 4 185000" }, rows);
+                Assert.Equal(new[] { "Title=sales downloads", "PeriodStart=2026-12-01", "PeriodEnd=2026-12-02" }, data.Parameters.Select(p => p.Name + "=" + p.Value));
+            }
+            finally
+            {
+                settings.RemoveReport(id);
+            }
+        }
+
+        [Fact]
         public void HistoryGivesTheGeneratedFiles()
         {
             var history = settings.GetReportHistory(BandwidthId).ToList();
