@@ -235,6 +235,16 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
         }
 
         [Fact]
+        public void WebsiteCategoriesAreTheNamesOfAllGroups()
+        {
+            var names = settings.GetWebsiteCategories().ToList();
+            Assert.Contains("News", names);
+            Assert.Contains("Malware Sites", names);
+            Assert.Contains("Gambling", names);
+            Assert.DoesNotContain("Security", names);
+        }
+
+        [Fact]
         public void HistoryGivesTheGeneratedFiles()
         {
             var history = settings.GetReportHistory(BandwidthId).ToList();
