@@ -29,6 +29,9 @@ namespace Example
                               rule.AuthorizationAccess.ViewReports,
                               rule.AuthorizationAccess.ViewSettings,
                               string.Join(", ", rule.ViewDataForUsers));
+
+            var licence = new LicensingService().GetLicenseInformation();
+            Console.WriteLine("Licence: {0} ({1}), valid {2}", licence.Status, licence.LicenseStatus, licence.IsValid);
         }
     }
 }
