@@ -30,7 +30,8 @@ namespace BackEnd
                     };
             }
 
-            var directoryUser = Data.FindUser(user.Name);
+            var directoryUser = Data.Users.FirstOrDefault(u => !string.IsNullOrEmpty(user.Sid) && string.Equals(u.Sid, user.Sid, StringComparison.OrdinalIgnoreCase))
+                                ?? Data.FindUser(user.Name);
             var groups = directoryUser != null ? directoryUser.Groups : new List<string>();
             List<Settings.AuthorizationRuleSettings> rules;
             lock (AuthorizationSettingsBackEnd.Rules)
@@ -71,7 +72,7 @@ namespace BackEnd
         private static bool SameAccount(Settings.WindowsAccount account, string name, string sid)
         {
             return (!string.IsNullOrEmpty(account.Sid) && string.Equals(account.Sid, sid, StringComparison.OrdinalIgnoreCase))
-                   || string.Equals(account.Name, name, StringComparison.OrdinalIgnoreCase);
+                   || (!string.IsNullOrEmpty(name) && string.Equals(account.Name, name, StringComparison.OrdinalIgnoreCase));
         }
     }
 }

@@ -24,7 +24,8 @@ namespace BackEnd
         public List<EntityData> GetEntitiesStatistics(EntityType type, StatisticInfo info, DataFilter filter, PageInfo pageInfo, SortInfo sort)
         {
             var kind = Kind(type);
-            var records = Match(filter, r => r.NameOf(kind)).Where(r => r.IdOf(kind) > 0).ToList();
+            var records = Match(filter, r => r.NameOf(kind))
+                .Where(r => r.IdOf(kind) > 0 && (info != StatisticInfo.Security || r.PolicyType == "Security")).ToList();
             List<EntityData> rows;
             if (type == EntityType.Policy && info == StatisticInfo.BlockedAction)
             {

@@ -75,6 +75,10 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
             var other = Rule("other", @"CORP\erin", @"CORP\frank", true);
             other.AuthorizationAccess.ViewSettings = true;
             settings.AddAuthorizationRule(other);
+            var frankBySid = Rule("frank", null, @"CORP\frank", false);
+            frankBySid.ApplyTo.Single().Sid = "S-1-5-21-1004336348-1177238915-682003330-1106";
+            frankBySid.AuthorizationAccess.ViewQuarantine = true;
+            settings.AddAuthorizationRule(frankBySid);
             var login = new LoginUserIdentity { Name = @"CORP\bob", Sid = "S-1-5-21-1004336348-1177238915-682003330-1102" };
             var service = new AuthorizationService();
 
@@ -93,6 +97,15 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
                 rule = service.GetAuthorizationData(login);
                 Assert.False(rule.AuthorizationAccess.ViewReports);
                 Assert.Equal(new long[] { 3 }, rule.ViewDataForUsers);
+
+                // A login known by its SID alone gets its groups' rules; an unknown SID without a name gets none.
+                rule = service.GetAuthorizationData(new LoginUserIdentity { Sid = login.Sid });
+                Assert.True(rule.AuthorizationAccess.ViewDashboards);
+                Assert.False(rule.AuthorizationAccess.ViewQuarantine);
+                Assert.Equal(new long[] { 3 }, rule.ViewDataForUsers);
+                rule = service.GetAuthorizationData(new LoginUserIdentity { Sid = "S-1-5-21-1-2-3-999" });
+                Assert.False(rule.AuthorizationAccess.ViewDashboards || rule.AuthorizationAccess.ViewQuarantine);
+                Assert.Empty(rule.ViewDataForUsers);
             }
             finally
             {

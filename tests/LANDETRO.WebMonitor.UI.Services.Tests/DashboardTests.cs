@@ -231,6 +231,13 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
             Assert.Equal(new[] { "Trojan.Agent", "Win32.Sality" }, viruses.Select(v => v.Name));
             Assert.Equal(new long[] { 2, 2 }, new long[] { viruses[0].Breached, viruses[0].Users });
 
+            // The log's blocked and warned filter hits stay out of the security grids.
+            var policies = provider.GetSecurityStatistics(F(FilterType.Policies, SortColumn.SecurityPageBreached));
+            Assert.Equal(new[] { "Malicious Sites", "Phishing Protection", "Virus Scanning" }, policies.Select(p => p.Name).OrderBy(n => n));
+            var sites = provider.GetSecurityStatistics(F(FilterType.Sites, SortColumn.SecurityPageBreached)).ToList();
+            Assert.Equal(provider.GetCount(F(FilterType.Sites)), sites.Count);
+            Assert.All(sites, s => Assert.True(s.Breached > 0));
+
             Assert.Equal(7, provider.GetTotalSecurityHits(F(FilterType.Sites)));
             Assert.Equal(3, provider.GetTotalSecurityHits(F(FilterType.Viruses)));
         }
