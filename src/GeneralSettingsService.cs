@@ -129,7 +129,9 @@ namespace LANDETRO.WebMonitor.UI.Services
             var serviceClient = new GeneralSettingsServiceClient();
             try
             {                
-                return serviceClient.ValidateAnonimizationPassword(first, password);
+                var result = serviceClient.ValidateAnonimizationPassword(first, password);
+                serviceClient.Close();
+                return result;
             }
             catch (Exception)
             {

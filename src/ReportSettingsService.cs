@@ -237,7 +237,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                     RecordSetLimit = report.RecordSetLimit,
                     version = report.Version,
                     BandwidthConstraints = report.Type == Models.ReportType.Bandwidth ? ConvertReportOn(report.Filter.ReportOn) : BandwidthConstraints.NoConstraints,
-                    ActionType = report.Type == Models.ReportType.Activity ? ConvertReportOnActivity(report.Filter.ReportOn) : ActionType.All
+                    ActionType = report.Type != Models.ReportType.Bandwidth ? ConvertReportOnActivity(report.Filter.ReportOn) : ActionType.All
                     
                 };
 
@@ -1106,6 +1106,8 @@ namespace LANDETRO.WebMonitor.UI.Services
                 var categories = client.GetWebsiteContentCategories() ?? new List<CategoryType>();
 
                 var result = categories.SelectMany(cg => !cg.Categories.IsNullOrEmpty() ? cg.Categories.Select(c => c.Name) : Enumerable.Empty<string>());
+
+                client.Close();
 
                 return result;
             }

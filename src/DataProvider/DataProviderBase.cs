@@ -90,14 +90,13 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                             Include = new BasicDataFilter { Action = ActionType.All },
                         });
 
-                // If CalculateSum throws, the client is rethrown without Abort and is left as it
-                // stands.
                 client.Close();
 
                 return downloadsTotalSize;
             }
             catch (Exception)
             {
+                client.Abort();
                 throw;
             }
         }
@@ -125,6 +124,7 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
             }
             catch (Exception)
             {
+                client.Abort();
                 throw;
             }
         }
@@ -242,10 +242,9 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                 var chartDataItem = new ChartData();
                 chartDataItem.Key = startDate;
                 DateTime dtCurrent = startDate;
-                // Only the hour of day is compared, so a range longer than a day gets the same
-                // value for every slot that falls on the same hour, taken from the first matching
-                // item in the source.
-                Func<DalChartData, bool> predicate = cd => cd.Key.Hour == dtCurrent.Hour;
+                // The date and the hour are compared, so over a range longer than a day each slot
+                // takes only its own day's value.
+                Func<DalChartData, bool> predicate = cd => cd.Key.Date == dtCurrent.Date && cd.Key.Hour == dtCurrent.Hour;
                 if (chartData.Any(predicate))
                 {
                     // When several source items match, only the first is used; nothing is summed.

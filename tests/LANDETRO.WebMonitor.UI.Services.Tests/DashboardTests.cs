@@ -88,6 +88,10 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
 
             Assert.Equal(new long[] { 0, 3, 0 }, Values(provider.GetChartData(one(new DateTime(2026, 12, 1, 11, 0, 0), 3),
                 new DateRange { StartDate = new DateTime(2026, 12, 1, 10, 0, 0), EndDate = new DateTime(2026, 12, 1, 12, 0, 0) }, TimeScale.Hour)));
+            // Over a day and more, a slot takes only its own day's value for that hour.
+            var hours = Values(provider.GetChartData(one(new DateTime(2026, 12, 2, 11, 0, 0), 4),
+                new DateRange { StartDate = new DateTime(2026, 12, 1, 11, 0, 0), EndDate = new DateTime(2026, 12, 2, 11, 0, 0) }, TimeScale.Hour));
+            Assert.Equal(new long[] { 0, 4 }, new[] { hours.First(), hours.Last() });
             Assert.Equal(new long[] { 0, 7, 0, 0 }, Values(provider.GetChartData(one(new DateTime(2026, 12, 2), 7), Days, TimeScale.Day)));
             var weeks = provider.GetChartData(one(new DateTime(2026, 12, 6), 5), Range(new DateTime(2026, 12, 1), new DateTime(2026, 12, 15)), TimeScale.Week).ToList();
             Assert.Equal(new DateTime(2026, 11, 29), weeks[0].Key);

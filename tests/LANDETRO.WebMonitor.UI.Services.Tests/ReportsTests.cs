@@ -123,7 +123,7 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
         }
 
         [Fact]
-        public void BandwidthReportOnIsKeptAsItsConstraint()
+        public void ReportOnIsKeptForBandwidthAndSecurityReports()
         {
             var report = settings.GetReportData(BandwidthId);
             Assert.Equal(ReportOnData.All, report.Filter.ReportOn);
@@ -134,6 +134,19 @@ namespace LANDETRO.WebMonitor.UI.Services.Tests
                 var copy = settings.GetReportData(id);
                 Assert.Equal(ReportType.Bandwidth, copy.Type);
                 Assert.Equal(ReportOnData.DownloadAllowed, copy.Filter.ReportOn);
+            }
+            finally
+            {
+                settings.RemoveReport(id);
+            }
+
+            // A security report keeps its allowed-only choice as its action type.
+            report = settings.GetReportData(SecurityId);
+            report.Filter.ReportOn = ReportOnData.DownloadAllowed;
+            id = SaveCopy(report, "security allowed only");
+            try
+            {
+                Assert.Equal(ReportOnData.DownloadAllowed, settings.GetReportData(id).Filter.ReportOn);
             }
             finally
             {
