@@ -109,14 +109,14 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                 if (!((filter.DateRange.TimeSpan.TotalDays > 1 && filter.TimeScale == TimeScale.Hour)
                     || (filter.DateRange.TimeSpan.TotalDays > 365 && TimeScale.Day == filter.TimeScale)))
                 {
-                    List<ChartData> logChartData, auditChartData;
+                    List<ChartData> downloadChartData, uploadChartData;
 
-                    logChartData = dalService.GetChartData(Metric.Download, dataFilter, filter.TimeScale.ToTimeScaleType());
-                    auditChartData = dalService.GetChartData(Metric.Upload, dataFilter, filter.TimeScale.ToTimeScaleType());
+                    downloadChartData = dalService.GetChartData(Metric.Download, dataFilter, filter.TimeScale.ToTimeScaleType());
+                    uploadChartData = dalService.GetChartData(Metric.Upload, dataFilter, filter.TimeScale.ToTimeScaleType());
                     // Raw series are shaped against the filter's date range and time scale before
                     // binding.
-                    bandwidthNuggets.DownloadChartData = GetChartData(logChartData, filter.DateRange, filter.TimeScale);
-                    bandwidthNuggets.UploadChartData = GetChartData(auditChartData, filter.DateRange, filter.TimeScale);
+                    bandwidthNuggets.DownloadChartData = GetChartData(downloadChartData, filter.DateRange, filter.TimeScale);
+                    bandwidthNuggets.UploadChartData = GetChartData(uploadChartData, filter.DateRange, filter.TimeScale);
                 }
                 else
                 {

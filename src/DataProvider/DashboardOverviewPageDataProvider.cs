@@ -288,40 +288,40 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                 switch (filter.Info)
                 {
                     case Models.StatisticInfo.Activity:
-                        var tmp1 = client.GetChartData(Metric.Hits,
+                        var hitsChartData = client.GetChartData(Metric.Hits,
                                                        new DataFilter().FromFilter(filter),
                                                        timeScale.ToTimeScaleType());
 
                         // The second series counts only blocked hits, so each tuple pairs total
                         // hits with blocked hits for the same period. A null reply becomes an
                         // empty sequence.
-                        var tmp2 = client.GetChartData(Metric.BlockedHits,
+                        var blockedHitsChartData = client.GetChartData(Metric.BlockedHits,
                                                        new DataFilter().FromFilter(filter, ActionType.AllBlocked),
                                                        timeScale.ToTimeScaleType()) ??
                                           Enumerable.Empty<Dal.ChartData>();
 
 
-                        data1 = GetChartData(tmp1, filter.DateRange, timeScale);
-                        data2 = GetChartData(tmp2, filter.DateRange, timeScale);
+                        data1 = GetChartData(hitsChartData, filter.DateRange, timeScale);
+                        data2 = GetChartData(blockedHitsChartData, filter.DateRange, timeScale);
                         break;
                     case Models.StatisticInfo.Bandwidth:
-                        var tmp3 = client.GetChartData(Metric.Download,
+                        var downloadChartData = client.GetChartData(Metric.Download,
                                                new DataFilter().FromFilter(filter),
                                                timeScale.ToTimeScaleType());
 
                         // Each bandwidth tuple pairs download with upload for the same period.
-                        var tmp4 = client.GetChartData(Metric.Upload,
+                        var uploadChartData = client.GetChartData(Metric.Upload,
                                                        new DataFilter().FromFilter(filter),
                                                        timeScale.ToTimeScaleType()) ??
                                           Enumerable.Empty<Dal.ChartData>();
 
-                        data1 = GetChartData(tmp3, filter.DateRange, timeScale);
-                        data2 = GetChartData(tmp4, filter.DateRange, timeScale);
+                        data1 = GetChartData(downloadChartData, filter.DateRange, timeScale);
+                        data2 = GetChartData(uploadChartData, filter.DateRange, timeScale);
                         break;
                     case Models.StatisticInfo.Searches:
                         // The search chart uses empty include and exclude filters, so only the
                         // date range limits it. Other settings on the filter are ignored here.
-                        var tmp5 = client.GetSearchChartData(new SearchDataFilter
+                        var searchChartData = client.GetSearchChartData(new SearchDataFilter
                                                                   {
                                                                       DateRange = filter.DateRange.ToDalDateRange(),                            
                                                                       Include = new BasicSearchDataFilter(){},
@@ -330,7 +330,7 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                                                                   }
                             , timeScale.ToTimeScaleType()) ?? Enumerable.Empty<Dal.ChartData>();
 
-                        data1 = GetChartData(tmp5, filter.DateRange, timeScale);
+                        data1 = GetChartData(searchChartData, filter.DateRange, timeScale);
                         // Searches have only one series. The second is built from empty input so
                         // that Zip still has a partner sequence for the first.
                         data2 = GetChartData(Enumerable.Empty<Dal.ChartData>(), filter.DateRange, timeScale);

@@ -83,11 +83,11 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                 // Close runs only after all calls succeed.
                 client.Open();
 
-                int maliciousSitesHits =
+                int infectedFilesHits =
                                         client.CalculateSecurityCount(BasicPolicyType.ScanEngines, dataFilter);
-                int phishingSitesHits =
+                int maliciousSitesHits =
                     client.CalculateSecurityCount(BasicPolicyType.ThreatTrack, dataFilter);
-                int threatTrackSitesHits =
+                int phishingSitesHits =
                     client.CalculateSecurityCount(
                         BasicPolicyType.Antiphishing,
                         dataFilter);
@@ -99,7 +99,7 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                 // ComputeSecurityNuggets takes its counts in the order malicious, phishing,
                 // infected. The arguments here follow that parameter order, not the order in which
                 // the counts were fetched.
-                securityNuggets = ComputeSecurityNuggets(filter, phishingSitesHits, threatTrackSitesHits, maliciousSitesHits, topVirus);
+                securityNuggets = ComputeSecurityNuggets(filter, maliciousSitesHits, phishingSitesHits, infectedFilesHits, topVirus);
 
                 // Charts are skipped when the range holds too many buckets: an hourly scale over
                 // more than one day, or a daily scale over more than 365 days. For example, 3 days
@@ -112,25 +112,25 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                     // Each chart query builds a fresh filter from the user filter rather than
                     // reusing dataFilter. The result is the same blocked-actions filter with no
                     // policy type set.
-                    List<global::LANDETRO.WebMonitor.UI.Services.Dal.ChartData> maliciousSitesChartData =
+                    List<global::LANDETRO.WebMonitor.UI.Services.Dal.ChartData> infectedFilesChartData =
                         client.GetSecurityChartData(
                             new DataFilter().FromFilter(filter).With(ActionType.AllBlocked),
                             BasicPolicyType.ScanEngines,
                             filter.TimeScale.ToTimeScaleType());
-                    List<global::LANDETRO.WebMonitor.UI.Services.Dal.ChartData> phishingSitesChartData =
+                    List<global::LANDETRO.WebMonitor.UI.Services.Dal.ChartData> maliciousSitesChartData =
                         client.GetSecurityChartData(
                         new DataFilter().FromFilter(filter).With(ActionType.AllBlocked),
                         BasicPolicyType.ThreatTrack,
                         filter.TimeScale.ToTimeScaleType());
-                    List<global::LANDETRO.WebMonitor.UI.Services.Dal.ChartData> threatTrackSitesChartData =
+                    List<global::LANDETRO.WebMonitor.UI.Services.Dal.ChartData> phishingSitesChartData =
                         client.GetSecurityChartData(
                         new DataFilter().FromFilter(filter).With(ActionType.AllBlocked),
                         BasicPolicyType.Antiphishing,
                         filter.TimeScale.ToTimeScaleType());
 
-                    securityNuggets.InfectedFilesChartData = this.GetChartData(maliciousSitesChartData, filter.DateRange, filter.TimeScale);
-                    securityNuggets.MaliciosSitesChartData = this.GetChartData(phishingSitesChartData, filter.DateRange, filter.TimeScale);
-                    securityNuggets.PhishingSitesChartData = this.GetChartData(threatTrackSitesChartData, filter.DateRange, filter.TimeScale);
+                    securityNuggets.InfectedFilesChartData = this.GetChartData(infectedFilesChartData, filter.DateRange, filter.TimeScale);
+                    securityNuggets.MaliciosSitesChartData = this.GetChartData(maliciousSitesChartData, filter.DateRange, filter.TimeScale);
+                    securityNuggets.PhishingSitesChartData = this.GetChartData(phishingSitesChartData, filter.DateRange, filter.TimeScale);
                 }
                 else
                 {
