@@ -232,7 +232,7 @@ namespace LANDETRO.WebMonitor.UI.Services
             {
                 var gsSettings = new DatabaseSettings
                     {
-                        AuthentificationType = ((int)settings.DatabaseType == 0)
+                        AuthentificationType = (settings.DatabaseType == Models.DatabaseType.Embeded)
                                                    ? AuthentificationType.FirebirdAuthentification
                                                    : ConvertAuthentificationType(settings.AuthentificationType),
                         DatabaseName = settings.DatabaseName,
@@ -261,17 +261,17 @@ namespace LANDETRO.WebMonitor.UI.Services
             {
                 var dlSettings = new Dal.DatabaseSettings
                     {
-                        AuthentificationType = ((int)settings.DatabaseType == 0)
+                        AuthentificationType = (settings.DatabaseType == Models.DatabaseType.Embeded)
                                                    ? Dal.AuthentificationType.FirebirdAuthentification
                                                    : ConvertDalAuthentificationType(settings.AuthentificationType),
                         DatabaseName = settings.DatabaseName,
                         DatabaseType = ConvertDalDatabaseType(settings.DatabaseType),
                         EmbededDatabasePath = settings.EmbededDatabasePath,
-                        Password = ((int)settings.DatabaseType == 0)
+                        Password = (settings.DatabaseType == Models.DatabaseType.Embeded)
                                                    ? string.Empty
                                                    : settings.Password,
                         SQLServerAddress = settings.SQLServerAddress,
-                        UserName = ((int)settings.DatabaseType == 0)
+                        UserName = (settings.DatabaseType == Models.DatabaseType.Embeded)
                                                    ? string.Empty
                                                    : settings.UserName,
                     };

@@ -651,9 +651,8 @@ namespace LANDETRO.WebMonitor.UI.Services
                                                                                                       cepl.IsScanned,
                                                                                                   PolicyAction =
                                                                                                       (PolicyAction)
-                                                                                                      ((int)
-                                                                                                       cepl.PolicyAction !=
-                                                                                                       (int)PolicyActionType.None ?
+                                                                                                      (cepl.PolicyAction !=
+                                                                                                       PolicyActionType.None ?
                                                                                                           cepl.PolicyAction :
                                                                                                           PolicyActionType.Drop),
                                                                                                   ShowDownloadWindow
@@ -683,7 +682,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                                                                                             IsScanned = epl.IsScanned,
                                                                                             PolicyAction =
                                                                                                 (PolicyAction)
-                                                                                                ((int) epl.PolicyAction != (int) PolicyActionType.None ?
+                                                                                                (epl.PolicyAction != PolicyActionType.None ?
                                                                                                               epl.PolicyAction :
                                                                                                               PolicyActionType.Drop),
                                                                                             ShowDownloadWindow =
@@ -1907,8 +1906,8 @@ namespace LANDETRO.WebMonitor.UI.Services
                         ? webBrowsingPolicy.DownloadingFilter.Value
                         : webBrowsingPolicy.BrowsingFilter.Value,
                     LimitUnit = webBrowsingPolicy.DownloadingFilter != null
-                        ? (int)webBrowsingPolicy.DownloadingFilter.Units == 0 ? 0 : 1
-                        : (int)webBrowsingPolicy.BrowsingFilter.Units == 0 ? 0 : 1,
+                        ? webBrowsingPolicy.DownloadingFilter.Units == BrowsingPolicyDataUnits.MB ? 0 : 1
+                        : webBrowsingPolicy.BrowsingFilter.Units == BrowsingPolicyTimeUnits.Minutes ? 0 : 1,
                     LimitedCategories = webBrowsingPolicy.LimitedCategories.Select(c => new CategorySubType { ID = c.ID, Name = c.Name }),
                     LimitedSites = webBrowsingPolicy.LimitedSites,
                     PolicyViolationNotification = new Models.PolicyViolationNotificationData
@@ -1998,7 +1997,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                     webBrowsingPolicyData.DownloadingFilter = new BrowsingPolicyDownloadData
                     {
                         Period = ConvertBrowsingPeriod(policy.LimitPeriod),
-                        Units = (BrowsingPolicyDataUnits)(policy.LimitUnit == 0 ? 0 : 1), 
+                        Units = policy.LimitUnit == 0 ? BrowsingPolicyDataUnits.MB : BrowsingPolicyDataUnits.GB, 
                         Value = policy.LimitSize
                     };
                 }
@@ -2007,7 +2006,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                     webBrowsingPolicyData.BrowsingFilter = new BrowsingPolicyFilterData
                     {
                         Period = ConvertBrowsingPeriod(policy.LimitPeriod),
-                        Units = (BrowsingPolicyTimeUnits)(policy.LimitUnit == 0 ? 0 : 1),
+                        Units = policy.LimitUnit == 0 ? BrowsingPolicyTimeUnits.Minutes : BrowsingPolicyTimeUnits.Hours,
                         Value = policy.LimitSize
                     };
                 }
