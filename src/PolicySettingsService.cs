@@ -1710,10 +1710,8 @@ namespace LANDETRO.WebMonitor.UI.Services
                                                                              }
                                                             }).ToList();
 
-                var policyData = toCompleteWhitelistPolicy;
-                
                 // The service's reply is ignored; the only failure signal is an exception.
-                policySettingsServiceClient.UpdateWhitelistPolicy(policyData);
+                policySettingsServiceClient.UpdateWhitelistPolicy(toCompleteWhitelistPolicy);
                 
                 policySettingsServiceClient.Close();
             }
@@ -1789,9 +1787,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                                                                                       Value = u.Value
                                                                                   }).ToList();
 
-                var wlPolicy = toCompleteWhitelistPolicy;
-
-                policySettingsServiceClient.UpdateWhitelistPolicy(wlPolicy);
+                policySettingsServiceClient.UpdateWhitelistPolicy(toCompleteWhitelistPolicy);
                 
                 policySettingsServiceClient.Close();
             }
@@ -1859,10 +1855,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                                                                                           ConvertPolicyUserType(u.Type),
                                                                                       Value = u.Value
                                                                                   }).ToList();
-                var blPolicy = toCompleteBlacklistPolicy;
-
-
-                policySettingsServiceClient.UpdateBlacklistPolicy(blPolicy);
+                policySettingsServiceClient.UpdateBlacklistPolicy(toCompleteBlacklistPolicy);
                 
                 policySettingsServiceClient.Close();
 
@@ -1988,13 +1981,11 @@ namespace LANDETRO.WebMonitor.UI.Services
                                                                                                             ConvertPolicyUserType(new NetworkService().GetPolicyUserType(u.Value, false)),
                                                                                                         Value = u.Value
                                                                                                     }).ToList();
-                var webBrowsingPolicyData = toCompleteWebBrowsingPolicy;
-
                 // Only one of the two filters is set, matching how GetWebBrosingPolicy decides
                 // between them: a non-null DownloadingFilter means a bandwidth limit.
                 if(policy.LimitByBandwidth)
                 {
-                    webBrowsingPolicyData.DownloadingFilter = new BrowsingPolicyDownloadData
+                    toCompleteWebBrowsingPolicy.DownloadingFilter = new BrowsingPolicyDownloadData
                     {
                         Period = ConvertBrowsingPeriod(policy.LimitPeriod),
                         Units = policy.LimitUnit == 0 ? BrowsingPolicyDataUnits.MB : BrowsingPolicyDataUnits.GB, 
@@ -2003,7 +1994,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                 }
                 else
                 {
-                    webBrowsingPolicyData.BrowsingFilter = new BrowsingPolicyFilterData
+                    toCompleteWebBrowsingPolicy.BrowsingFilter = new BrowsingPolicyFilterData
                     {
                         Period = ConvertBrowsingPeriod(policy.LimitPeriod),
                         Units = policy.LimitUnit == 0 ? BrowsingPolicyTimeUnits.Minutes : BrowsingPolicyTimeUnits.Hours,
@@ -2012,7 +2003,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                 }
 
                 policySettingsServiceClient.Open();
-                policySettingsServiceClient.UpdateWebBrowsingPolicy(webBrowsingPolicyData);
+                policySettingsServiceClient.UpdateWebBrowsingPolicy(toCompleteWebBrowsingPolicy);
                 policySettingsServiceClient.Close();
             }
             catch (Exception ex)
