@@ -160,11 +160,11 @@ namespace LANDETRO.WebMonitor.UI.Services
             try
             {
                 networkClient.Open();
-                var userOrGRoup = networkClient.ValidateUserOrGroup(name);
+                var userOrGroup = networkClient.ValidateUserOrGroup(name);
                 networkClient.Close();
                 // A non-null reply means a user or a group with this name exists, without saying
                 // which.
-                return userOrGRoup != null;
+                return userOrGroup != null;
             }
             catch (Exception)
             {

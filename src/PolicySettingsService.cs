@@ -630,7 +630,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                 // The contract object is built while the channel is already open. Each user lookup
                 // through networkService happens during ToList below, so a slow or failing lookup
                 // holds the channel open until it completes or throws.
-                var scanningPolicydata = new SecurityPolicyData
+                var scanningPolicyData = new SecurityPolicyData
                                              {
                                                  ID = policy.ID,
                                                  IsActive = policy.Enabled,
@@ -722,7 +722,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                                                      new List<UserEntity>()
                              };
                 
-                var result = policySettingsServiceClient.UpdateSecurityPolicy(scanningPolicydata);
+                var result = policySettingsServiceClient.UpdateSecurityPolicy(scanningPolicyData);
 
                 policySettingsServiceClient.Close();
                 return result;
@@ -969,7 +969,7 @@ namespace LANDETRO.WebMonitor.UI.Services
 
                 // This mirrors GetVirusScannigPolicy, but download entries have no scan flag and
                 // no download-window flag.
-                var virusScanningPolicy = new DownloadPolicy
+                var policy = new DownloadPolicy
                 {
                     ID = downloadPolicy.ID,
                     Default = downloadPolicy.IsDefault,
@@ -1021,7 +1021,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                             Enumerable.Empty<CustomDownloadPolicyEntity>()
                 };
                 policySettingsServiceClient.Close();
-                return virusScanningPolicy;
+                return policy;
             }
             catch (Exception ex)
             {
@@ -1046,7 +1046,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                 // Unlike the virus-scanning update, actions here are cast directly with no
                 // None-to-Drop substitution, so a None action is sent as it is, provided the
                 // service enum has a matching value.
-                var scanningPolicydata = new DownloadPolicyData
+                var downloadPolicyData = new DownloadPolicyData
                 {
                     ID = policy.ID,
                     IsActive = policy.Enabled,
@@ -1119,7 +1119,7 @@ namespace LANDETRO.WebMonitor.UI.Services
                         new List<UserEntity>()
                 };
 
-                var result = policySettingsServiceClient.UpdateDownloadPolicy(scanningPolicydata);
+                var result = policySettingsServiceClient.UpdateDownloadPolicy(downloadPolicyData);
 
                 policySettingsServiceClient.Close();
                 return result;
