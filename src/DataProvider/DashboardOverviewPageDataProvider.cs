@@ -272,8 +272,8 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
 
             try
             {
-                var data1 = Enumerable.Empty<ChartData>();
-                var data2 = Enumerable.Empty<ChartData>();
+                var firstSeries = Enumerable.Empty<ChartData>();
+                var secondSeries = Enumerable.Empty<ChartData>();
                 var timeScale = TimeScale.Day;
                 // Ranges longer than 60 days are charted per month. Exactly 60 days or fewer is
                 // charted per day. The same scale is used for both series so their points line up.
@@ -301,8 +301,8 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                                           Enumerable.Empty<Dal.ChartData>();
 
 
-                        data1 = GetChartData(hitsChartData, filter.DateRange, timeScale);
-                        data2 = GetChartData(blockedHitsChartData, filter.DateRange, timeScale);
+                        firstSeries = GetChartData(hitsChartData, filter.DateRange, timeScale);
+                        secondSeries = GetChartData(blockedHitsChartData, filter.DateRange, timeScale);
                         break;
                     case Models.StatisticInfo.Bandwidth:
                         var downloadChartData = client.GetChartData(Metric.Download,
@@ -315,8 +315,8 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                                                        timeScale.ToTimeScaleType()) ??
                                           Enumerable.Empty<Dal.ChartData>();
 
-                        data1 = GetChartData(downloadChartData, filter.DateRange, timeScale);
-                        data2 = GetChartData(uploadChartData, filter.DateRange, timeScale);
+                        firstSeries = GetChartData(downloadChartData, filter.DateRange, timeScale);
+                        secondSeries = GetChartData(uploadChartData, filter.DateRange, timeScale);
                         break;
                     case Models.StatisticInfo.Searches:
                         // The search chart uses empty include and exclude filters, so only the
@@ -330,10 +330,10 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
                                                                   }
                             , timeScale.ToTimeScaleType()) ?? Enumerable.Empty<Dal.ChartData>();
 
-                        data1 = GetChartData(searchChartData, filter.DateRange, timeScale);
+                        firstSeries = GetChartData(searchChartData, filter.DateRange, timeScale);
                         // Searches have only one series. The second is built from empty input so
                         // that Zip still has a partner sequence for the first.
-                        data2 = GetChartData(Enumerable.Empty<Dal.ChartData>(), filter.DateRange, timeScale);
+                        secondSeries = GetChartData(Enumerable.Empty<Dal.ChartData>(), filter.DateRange, timeScale);
                         break;
                 }
 
@@ -341,7 +341,7 @@ namespace LANDETRO.WebMonitor.UI.Services.DataProvider
 
                 // Zip pairs items by position and stops at the shorter sequence, so both series
                 // must have the same number of points for none to be dropped.
-                return data1.Zip(data2, (s1, s2) => Tuple.Create(s1, s2));
+                return firstSeries.Zip(secondSeries, (s1, s2) => Tuple.Create(s1, s2));
             }
             catch (Exception)
             {
